@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class A : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnMouseDown() {
+		// Reloads the current scene from the start.
+		Application.LoadLevel(Application.loadedLevel);
+	}
+}
