@@ -132,7 +132,7 @@ public class Bridge_Collision : MonoBehaviour {
 			if (g.tag == "TR")
 			{
 				//tat trong component file FollowAI
-				g.GetComponent<FollowAI>().enabled = false;
+				g.GetComponent<FollowAI2D>().enabled = false;
 				//mo trong component file Across_the_Bridge
 				g.GetComponent<Across_the_Bridge>().enabled = true;
 				//bat collider

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Gives the train back to SimpleAI2D/FollowAI after the bridge. The static flags mark which
+/// Gives the train back to SimpleAI2D/FollowAI2D after the bridge. The static flags mark which
 /// carriages have been handed back.
 /// </summary>
 public class ResetTrain : MonoBehaviour {
@@ -44,10 +44,10 @@ public class ResetTrain : MonoBehaviour {
 		if (other.name == "TRAIN_2")
 		{
 			GameObject Follow2 = GameObject.Find("Follow2");
-			other.gameObject.GetComponent<FollowAI>().enabled = true;
+			other.gameObject.GetComponent<FollowAI2D>().enabled = true;
 			// Each carriage follows its own FollowN marker; the names must match the carriage
 			// numbers.
-			other.GetComponent<FollowAI>().target = Follow2;
+			other.GetComponent<FollowAI2D>().Target = Follow2.transform;
 			other.gameObject.GetComponent<Across_the_Bridge>().enabled = false;
 			b_reset_2 = true;
 			
@@ -56,8 +56,8 @@ public class ResetTrain : MonoBehaviour {
 		if (other.name == "TRAIN_3")
 		{
 			GameObject Follow3 = GameObject.Find("Follow3");
-			other.gameObject.GetComponent<FollowAI>().enabled = true;
-			other.GetComponent<FollowAI>().target = Follow3;
+			other.gameObject.GetComponent<FollowAI2D>().enabled = true;
+			other.GetComponent<FollowAI2D>().Target = Follow3.transform;
 			other.gameObject.GetComponent<Across_the_Bridge>().enabled = false;
 			b_reset_3 = true;
 		
@@ -66,8 +66,8 @@ public class ResetTrain : MonoBehaviour {
 		if (other.name == "TRAIN_4")
 		{
 			GameObject Follow4 = GameObject.Find("Follow4");
-			other.gameObject.GetComponent<FollowAI>().enabled = true;
-			other.GetComponent<FollowAI>().target = Follow4;
+			other.gameObject.GetComponent<FollowAI2D>().enabled = true;
+			other.GetComponent<FollowAI2D>().Target = Follow4.transform;
 			other.gameObject.GetComponent<Across_the_Bridge>().enabled = false;
 			b_reset_4 = true;
 		}
