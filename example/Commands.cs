@@ -32,9 +32,12 @@ public static class Commands
 		}
 	}
 
+	// Names may hold spaces ("Main Camera"), so a PATH is the rest of the words; two PATHs are split
+	// where both name an object.
 	static void Execute(string command, string[] words)
 	{
 		int count = words.Length - 1;
+		string rest = string.Join(" ", words, 1, count);
 		if (command == "load" && count == 1)
 		{
 			Application.LoadLevel(words[1]);
@@ -44,30 +47,35 @@ public static class Commands
 		}
 		else if (command == "wait" && count == 1)
 			Host.Run(Number(words[1]));
-		else if (command == "click" && count == 1)
+		else if (command == "click" && count >= 1)
 		{
-			GameObject go = Object(words[1]);
+			GameObject go = Object(rest);
 			if (go != null && !Host.Click(go))
-				Say(words[1] + " takes no click now");
+				Say(rest + " takes no click now");
 		}
-		else if (command == "drag" && count == 3)
+		else if (command == "drag" && count >= 3)
 		{
-			GameObject go = Object(words[1]);
-			if (go != null && !Host.Drag(go, Number(words[2]), Number(words[3])))
-				Say(words[1] + " takes no drag now");
+			string path = string.Join(" ", words, 1, count - 2);
+			GameObject go = Object(path);
+			if (go != null && !Host.Drag(go, Number(words[count - 1]), Number(words[count])))
+				Say(path + " takes no drag now");
 		}
-		else if ((command == "enter" || command == "stay" || command == "exit") && count == 2)
+		else if ((command == "enter" || command == "stay" || command == "exit") && count >= 2)
 		{
-			GameObject a = Object(words[1]), b = Object(words[2]);
+			GameObject a = null, b = null;
+			for (int split = 1; split < count && (a == null || b == null); split++)
+			{
+				a = Host.Find(string.Join(" ", words, 1, split));
+				b = Host.Find(string.Join(" ", words, 1 + split, count - split));
+			}
 			if (a == null || b == null)
-				return;
-			bool touched = command == "enter" ? Host.Enter(a, b) : command == "stay" ? Host.Stay(a, b) : Host.Exit(a, b);
-			if (!touched)
+				Say("no objects " + rest);
+			else if (!(command == "enter" ? Host.Enter(a, b) : command == "stay" ? Host.Stay(a, b) : Host.Exit(a, b)))
 				Say("no contact: both need to be active with an enabled collider");
 		}
-		else if (command == "show" && count == 1)
+		else if (command == "show" && count >= 1)
 		{
-			GameObject go = Object(words[1]);
+			GameObject go = Object(rest);
 			if (go != null)
 				Say(Show(go));
 		}

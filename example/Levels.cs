@@ -50,9 +50,149 @@ public static class Levels
 		Button("btnLike").AddComponent<Like_Rate>();
 	}
 
-	static void BuildStation() { }
+	static GameObject Sound(string name, bool on = true)
+	{
+		GameObject sound = Make(name);
+		sound.AddComponent<AudioSource>().enabled = on;
+		return sound;
+	}
 
-	static void BuildTransplant() { }
+	static GameObject Collider(string name, Transform parent = null)
+	{
+		GameObject go = Make(name, parent);
+		go.AddComponent<BoxCollider2D>().isTrigger = true;
+		return go;
+	}
+
+	static GameObject At(GameObject go, float x, float y, float z = 0)
+	{
+		go.transform.localPosition = new Vector3(x, y, z);
+		return go;
+	}
+
+	static readonly string[] Carriages = { "train_2", "train_3", "train_4", "train_5" };
+
+	// The carriage variants under one car, each with the slot its loading scripts sit on.
+	static void Variants(Transform car)
+	{
+		foreach (string name in Carriages)
+		{
+			GameObject variant = Collider(name, car);
+			variant.tag = "Remove_Train";
+			variant.AddComponent<Animator>();
+			variant.AddComponent<moveTrain>();
+			variant.SetActive(false);
+		}
+	}
+
+	// The train: TRAIN with the engine TRAIN_1 (smoke is its child 0) and the cars TRAIN_2..4, which
+	// follow the markers Follow2..4 that ride with the engine. Built only when none came over.
+	static void Train()
+	{
+		if (GameObject.Find("TRAIN") != null)
+			return;
+		GameObject train = Make("TRAIN");
+		train.tag = "TRAIN";
+		GameObject engine = At(Collider("TRAIN_1", train.transform), -6.38f, -1.52f, -1);
+		engine.AddComponent<SimpleAI2D>();
+		engine.AddComponent<Animator>();
+		engine.AddComponent<moveTrain>();
+		engine.AddComponent<AudioSource>().enabled = false;
+		engine.AddComponent<Across_the_Bridge>().enabled = false;
+		engine.AddComponent<Cross_The_Bridge>();
+		Make("smoke", engine.transform).AddComponent<Animator>();
+		float[] x = { -9.67f, -12.73f, -15.76f };
+		for (int n = 2; n <= 4; n++)
+		{
+			GameObject marker = At(Make("Follow" + n, engine.transform), x[n - 2] + 6.38f, -0.21f);
+			GameObject car = At(Collider("TRAIN_" + n, train.transform), x[n - 2], -1.73f, -1);
+			car.tag = "TR";
+			car.AddComponent<SpriteRenderer>().sprite = new Sprite("TRAIN_" + n);
+			car.AddComponent<FollowAI2D>().Target = marker.transform;
+			car.AddComponent<Across_the_Bridge>().enabled = false;
+			Variants(car.transform);
+		}
+	}
+
+	// The control panel: the lever speed_controll (DragRotaion) with its child collision (the
+	// level's speed script), the zones num1..num10, and beside it hooter, dark_light and
+	// Green_Screen. Built only when none came over.
+	static void ControlPanel<T>(bool num1Active) where T : MonoBehaviour
+	{
+		if (GameObject.Find("control_panel") == null)
+		{
+			GameObject panel = At(Make("control_panel"), 0, -7.6f);
+			GameObject lever = Collider("speed_controll", panel.transform);
+			lever.transform.localRotation = Quaternion.Euler(0, 0, 32);
+			lever.AddComponent<DragRotaion>();
+			Collider("collision", lever.transform).AddComponent<T>();
+			for (int n = 1; n <= 10; n++)
+				Collider("num" + n, panel.transform);
+			GameObject num1 = panel.transform.Find("num1").gameObject;
+			num1.transform.localScale = new Vector3(0.0001f, 1, 1);
+			num1.SetActive(num1Active);
+		}
+		if (GameObject.Find("hooter") == null)
+			At(Make("hooter"), 4.85f, 8.51f);
+		At(Make("dark_light"), 0, 0.235f);
+		Make("Green_Screen");
+	}
+
+	static void BuildStation()
+	{
+		GameObject welcome = Collider("welcome");
+		welcome.AddComponent<AudioSource>();
+		welcome.AddComponent<MoveMC>().Music = MusicPrefab();
+		GameObject drake = At(Collider("Drake_2"), -7, -1.3f);
+		drake.transform.localScale = Vector3.zero;
+		drake.AddComponent<Animator>();
+		Make("Drake_0");
+		Make("Barry");
+		GameObject hands = Make("shake_hands");
+		hands.transform.localScale = Vector3.zero;
+		hands.AddComponent<Animator>();
+		GameObject camera = Make("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		Sound("buoc_chan", false);
+		Sound("ve_dich");
+		GameObject button = Make("button");
+		button.transform.localScale = Vector3.zero;
+		Collider("btnReplay", button.transform).AddComponent<btnReplay_Click>();
+		Make("tung hoa", Make("Confetti").transform).SetActive(false);
+	}
+
+	static void BuildTransplant()
+	{
+		Train();
+		ControlPanel<SpeedControl>(false);
+		GameObject.Find("speed_controll").AddComponent<Transplant>();
+		GameObject whistle = Collider("whistle", GameObject.Find("hooter").transform);
+		whistle.AddComponent<Animator>();
+		whistle.AddComponent<Transplant>();
+		At(Collider("remove_zone"), 0, -4).AddComponent<Transplant>();
+		Make("checkTransplant").AddComponent<checkTransplant>();
+		GameObject icons = At(Make("i_Train"), -0.3853749f, 6.5f);
+		foreach (string name in Carriages)
+			Collider(name, icons.transform);
+		for (int n = 2; n <= 4; n++)
+		{
+			GameObject slot = Collider("Train_" + n);
+			var choices = new GameObject[Carriages.Length];
+			for (int i = 0; i < Carriages.Length; i++)
+			{
+				choices[i] = Collider(Carriages[i], slot.transform);
+				choices[i].tag = "Remove_Train";
+				choices[i].SetActive(false);
+			}
+			slot.AddComponent<TrainCollision>().Train = choices;
+		}
+		At(Make("Target", Make("Track").transform), 14, -1.52f, -1);
+		At(Collider("obj_Collision"), 12, -1.52f, -1);
+		GameObject.Find("TRAIN_1").AddComponent<Transplant_Complete>();
+		foreach (string name in new[] { "khi_den_chon_toa_tau", "coi_canh_bao", "chon_toa_tau", "sau_khi_chon_1_toa_tau", "huy_chon_toa_tau", "tau_dung" })
+			Sound(name);
+	}
 
 	static void BuildProduct() { }
 
