@@ -16,6 +16,16 @@ public abstract class Session
 		Host.Reset();
 		Host.Out = output;
 		Levels.Register();
+		Run.b_finished = false;
+		Choose();
+	}
+
+	// Sets the carriage flags as a pick in Transplant leaves them: one type (2 to 5) a car, 0 for none.
+	protected static void Choose(int car2 = 0, int car3 = 0, int car4 = 0)
+	{
+		checkTransplant.b_train2_2 = car2 == 2; checkTransplant.b_train2_3 = car2 == 3; checkTransplant.b_train2_4 = car2 == 4; checkTransplant.b_train2_5 = car2 == 5;
+		checkTransplant.b_train3_2 = car3 == 2; checkTransplant.b_train3_3 = car3 == 3; checkTransplant.b_train3_4 = car3 == 4; checkTransplant.b_train3_5 = car3 == 5;
+		checkTransplant.b_train4_2 = car4 == 2; checkTransplant.b_train4_3 = car4 == 3; checkTransplant.b_train4_4 = car4 == 4; checkTransplant.b_train4_5 = car4 == 5;
 	}
 
 	// Types the commands and returns what they printed.
@@ -28,6 +38,12 @@ public abstract class Session
 	}
 
 	protected static GameObject Get(string path) { return Host.Find(path); }
+
+	protected static Vector3 Position(string path) { return Get(path).transform.position; }
+
+	protected static Vector3 Scale(string path) { return Get(path).transform.localScale; }
+
+	protected static void Near(float expected, float actual) { Assert.Equal(expected, actual, 2); }
 
 	protected static int Tagged(string tag)
 	{
