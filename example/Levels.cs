@@ -23,6 +23,7 @@ public static class Levels
 	{
 		var go = new GameObject(name);
 		go.transform.SetParent(parent);
+		go.transform.localPosition = Vector3.zero;
 		return go;
 	}
 
@@ -72,7 +73,31 @@ public static class Levels
 
 	static readonly string[] Carriages = { "train_2", "train_3", "train_4", "train_5" };
 
-	// The carriage variants under one car, each with the slot its loading scripts sit on.
+	static readonly string[] Goods = { "elephant", "animal_0", "animal_1", "animal_2", "vehicle_0", "vehicle_1", "vehicle_2", "vehicle_3" };
+	static readonly string[] Foods = { "food_0", "food_1", "food_2", "food_3", "food_4" };
+	static readonly string[] People = { "Alice", "char_1", "char_2", "Candice", "char_3", "char_4" };
+
+	// Inactive children of those names: what a slot shows once loaded.
+	static GameObject[] Shown(Transform parent, params string[] names)
+	{
+		var made = new GameObject[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			made[i] = Make(names[i], parent);
+			made[i].SetActive(false);
+		}
+		return made;
+	}
+
+	static void Cargo(Transform variant, string name, string[] goods, string[] foods)
+	{
+		var slot = Collider(name, variant).AddComponent<Product_in_the_Train>();
+		slot.listPro = Shown(slot.transform, goods);
+		slot.listFoods = Shown(slot.transform, foods);
+	}
+
+	// The carriage variants under one car (passengers, goods, coal, food), each with the slots its
+	// loading scripts sit on.
 	static void Variants(Transform car)
 	{
 		foreach (string name in Carriages)
@@ -83,6 +108,19 @@ public static class Levels
 			variant.AddComponent<moveTrain>();
 			variant.SetActive(false);
 		}
+		var passengers = Collider("passengers", car.Find("train_2")).AddComponent<Passenger_in_the_Train>();
+		passengers.listPass = Shown(passengers.transform, People);
+		Cargo(car.Find("train_3"), "goods", Goods, new string[0]);
+		var ore = Collider("ore", car.Find("train_4")).AddComponent<Ore_in_the_Train>();
+		ore.listCoal = Shown(ore.transform, "coal");
+		Cargo(car.Find("train_5"), "Foods_1", new string[0], Foods);
+		Cargo(car.Find("train_5"), "Foods_2", new string[0], Foods);
+	}
+
+	// The same variant under each of TRAIN_2..4.
+	static GameObject[] Variant(string name)
+	{
+		return new[] { Host.Find("TRAIN_2/" + name), Host.Find("TRAIN_3/" + name), Host.Find("TRAIN_4/" + name) };
 	}
 
 	// The train: TRAIN with the engine TRAIN_1 (smoke is its child 0) and the cars TRAIN_2..4, which
@@ -94,7 +132,7 @@ public static class Levels
 		GameObject train = Make("TRAIN");
 		train.tag = "TRAIN";
 		GameObject engine = At(Collider("TRAIN_1", train.transform), -6.38f, -1.52f, -1);
-		engine.AddComponent<SimpleAI2D>();
+		engine.AddComponent<SimpleAI2D>().Speed = 5;
 		engine.AddComponent<Animator>();
 		engine.AddComponent<moveTrain>();
 		engine.AddComponent<AudioSource>().enabled = false;
@@ -194,7 +232,83 @@ public static class Levels
 			Sound(name);
 	}
 
-	static void BuildProduct() { }
+	// The passenger stop of Product and Passenger: under Obj_3 the people (the first walks in on
+	// btnAlice), Drake who takes the tickets, and the ticket.
+	static void PassengerStop(string level, string first)
+	{
+		GameObject stop = At(Make("Obj_3"), 0, 0);
+		foreach (string name in People)
+		{
+			GameObject person = Collider(name, stop.transform);
+			person.GetComponent<Collider2D>().enabled = false;
+			person.AddComponent<Animator>();
+			Collider("passenger_coll", person.transform).GetComponent<Collider2D>().enabled = name == first;
+		}
+		GameObject button = Collider("btnAlice", stop.transform.Find(first));
+		button.GetComponent<Collider2D>().enabled = false;
+		button.AddComponent<Passenger>().Drake_2 = new Sprite("Drake_2");
+		GameObject drake = Collider("Drake", stop.transform);
+		drake.AddComponent<SpriteRenderer>();
+		drake.AddComponent<Ticket_Collection>().Drake_3 = new Sprite("Drake_3");
+		GameObject ticket = Collider("ticket", stop.transform);
+		ticket.AddComponent<Animator>();
+		ticket.AddComponent<Passenger>().Drake_2 = new Sprite("Drake_2");
+		At(Collider("Passenger"), 8, -1.52f, -1).AddComponent<Passenger>();
+		Make("sp_black", Make("Station").transform).SetActive(false);
+		Make("rau");
+		Sound("buoc_chan", false);
+		foreach (string name in new[] { "khi_gap_khach_hang_A", "xe_ve", "sau_khi_xe_ve_" + (level == "Product" ? "B" : "A"), "cho_khach_vao_tau", "sau_khi_cho_khach_vao_toa_tau" })
+			Sound(name);
+	}
+
+	static void BuildProduct()
+	{
+		Train();
+		ControlPanel<SpeedControl>(true);
+		Make("checkLoading").AddComponent<checkLoading>();
+		At(Make("Target", Make("Track").transform), 14, -1.52f, -1);
+		At(Make("Target_2"), 0, -1.52f, -1);
+		At(Make("Target_3"), 4, -1.52f, -1);
+		At(Make("Target_4"), 8, -1.52f, -1);
+		foreach (string name in new[] { "Obj_1", "Obj_2" })
+			Make(name).transform.localScale = Vector3.zero;
+
+		Product crane = Collider("collision", Make("machine").transform).AddComponent<Product>();
+		crane.listTrain3 = Variant("train_3");
+		crane.listTrain5 = Variant("train_5");
+		GameObject hanger = At(Make("hanger"), -3.9025f, 1);
+		Make("rope_1", hanger.transform).transform.localScale = new Vector3(0, 1.1f, 1);
+		Make("rope_2", hanger.transform).transform.localScale = new Vector3(0, 1.1f, 1);
+		foreach (string name in new[] { "product", "foods" })
+		{
+			GameObject load = Make(name, hanger.transform);
+			load.transform.localScale = Vector3.zero;
+			foreach (string item in name == "product" ? Goods : Foods)
+				Collider(item, load.transform);
+		}
+		Make("cable");
+		GameObject button = Make("button");
+		foreach (string name in new[] { "btnProduct", "btnFoods", "btnCrane" })
+			Make(name, button.transform).SetActive(false);
+
+		At(Collider("Ore"), 4, -1.52f, -1).AddComponent<Ore>().listTrain4 = Variant("train_4");
+		GameObject trucks = Make("trucks");
+		trucks.AddComponent<Animator>();
+		GameObject trucksButton = Collider("btnTrucks", trucks.transform);
+		trucksButton.AddComponent<Ore>().listTrain4 = new GameObject[0];
+		trucksButton.SetActive(false);
+		Collider("trucks_collision", trucks.transform);
+		Make("coal_up").transform.localScale = Vector3.zero;
+		Collider("coal_1");
+
+		PassengerStop("Product", "Alice");
+		GameObject.Find("Obj_3").transform.localScale = Vector3.zero;
+		foreach (string name in new[] { "obj_2_Collision", "obj_3_Collision", "obj_4_Collision" })
+			Collider(name).GetComponent<Collider2D>().enabled = false;
+		Collider("Product_Complete").AddComponent<Product_Complete>().Music = MusicPrefab();
+		foreach (string name in new[] { "tha_can_cau", "sau_khi_cho_hang_len_toa", "do_than", "sau_khi_do_than_vao_toa", "tau_dung" })
+			Sound(name);
+	}
 
 	static void BuildBridge() { }
 

@@ -18,6 +18,10 @@ public abstract class Session
 		Levels.Register();
 		Run.b_finished = false;
 		Choose();
+		Product.i_countTrain3 = Product.i_countTrain5 = Ore.i_countTrain4 = 0;
+		Passenger_in_the_Train.i_count_pass_complete = 0;
+		Product_in_the_Train.i_pro_2 = Product_in_the_Train.i_t3_f1 = 0;
+		Ore_in_the_Train.i_ore_1 = Ore_in_the_Train.i_ore_2 = Ore_in_the_Train.i_ore_3 = 0;
 	}
 
 	// Sets the carriage flags as a pick in Transplant leaves them: one type (2 to 5) a car, 0 for none.
@@ -38,6 +42,10 @@ public abstract class Session
 	}
 
 	protected static GameObject Get(string path) { return Host.Find(path); }
+
+	protected static bool On(string path) { return Get(path).GetComponent<Collider2D>().enabled; }
+
+	protected static SimpleAI2D Engine { get { return Get("TRAIN_1").GetComponent<SimpleAI2D>(); } }
 
 	protected static Vector3 Position(string path) { return Get(path).transform.position; }
 

@@ -3,8 +3,6 @@ using Xunit;
 
 public class TransplantTests : Session
 {
-	static bool On(string path) { return Get(path).GetComponent<Collider2D>().enabled; }
-
 	string PickAll()
 	{
 		return Type("load Transplant", "wait 2.6", "enter i_Train/train_3 Train_2", "enter i_Train/train_2 Train_3", "enter i_Train/train_5 Train_4");
