@@ -97,16 +97,19 @@ public static class Levels
 	}
 
 	// The carriage variants under one car (passengers, goods, coal, food), each with the slots its
-	// loading scripts sit on.
-	static void Variants(Transform car)
+	// loading scripts sit on; shown as the carriage flags say, or all hidden.
+	static void Variants(Transform car, bool chosen)
 	{
-		foreach (string name in Carriages)
+		bool[] flags = car.name == "TRAIN_2" ? new[] { checkTransplant.b_train2_2, checkTransplant.b_train2_3, checkTransplant.b_train2_4, checkTransplant.b_train2_5 }
+			: car.name == "TRAIN_3" ? new[] { checkTransplant.b_train3_2, checkTransplant.b_train3_3, checkTransplant.b_train3_4, checkTransplant.b_train3_5 }
+			: new[] { checkTransplant.b_train4_2, checkTransplant.b_train4_3, checkTransplant.b_train4_4, checkTransplant.b_train4_5 };
+		for (int i = 0; i < Carriages.Length; i++)
 		{
-			GameObject variant = Collider(name, car);
+			GameObject variant = Collider(Carriages[i], car);
 			variant.tag = "Remove_Train";
 			variant.AddComponent<Animator>();
 			variant.AddComponent<moveTrain>();
-			variant.SetActive(false);
+			variant.SetActive(chosen && flags[i]);
 		}
 		var passengers = Collider("passengers", car.Find("train_2")).AddComponent<Passenger_in_the_Train>();
 		passengers.listPass = Shown(passengers.transform, People);
@@ -125,7 +128,7 @@ public static class Levels
 
 	// The train: TRAIN with the engine TRAIN_1 (smoke is its child 0) and the cars TRAIN_2..4, which
 	// follow the markers Follow2..4 that ride with the engine. Built only when none came over.
-	static void Train()
+	static void Train(bool chosen = true)
 	{
 		if (GameObject.Find("TRAIN") != null)
 			return;
@@ -148,7 +151,7 @@ public static class Levels
 			car.AddComponent<SpriteRenderer>().sprite = new Sprite("TRAIN_" + n);
 			car.AddComponent<FollowAI2D>().Target = marker.transform;
 			car.AddComponent<Across_the_Bridge>().enabled = false;
-			Variants(car.transform);
+			Variants(car.transform, chosen);
 		}
 	}
 
@@ -202,7 +205,7 @@ public static class Levels
 
 	static void BuildTransplant()
 	{
-		Train();
+		Train(false);
 		ControlPanel<SpeedControl>(false);
 		GameObject.Find("speed_controll").AddComponent<Transplant>();
 		GameObject whistle = Collider("whistle", GameObject.Find("hooter").transform);
@@ -225,7 +228,7 @@ public static class Levels
 			}
 			slot.AddComponent<TrainCollision>().Train = choices;
 		}
-		At(Make("Target", Make("Track").transform), 14, -1.52f, -1);
+		Track();
 		At(Collider("obj_Collision"), 12, -1.52f, -1);
 		GameObject.Find("TRAIN_1").AddComponent<Transplant_Complete>();
 		foreach (string name in new[] { "khi_den_chon_toa_tau", "coi_canh_bao", "chon_toa_tau", "sau_khi_chon_1_toa_tau", "huy_chon_toa_tau", "tau_dung" })
@@ -266,7 +269,7 @@ public static class Levels
 		Train();
 		ControlPanel<SpeedControl>(true);
 		Make("checkLoading").AddComponent<checkLoading>();
-		At(Make("Target", Make("Track").transform), 14, -1.52f, -1);
+		Track();
 		At(Make("Target_2"), 0, -1.52f, -1);
 		At(Make("Target_3"), 4, -1.52f, -1);
 		At(Make("Target_4"), 8, -1.52f, -1);
@@ -310,11 +313,76 @@ public static class Levels
 			Sound(name);
 	}
 
-	static void BuildBridge() { }
+	// A level's own smoke, for moveTrain to find while the carried engine's smoke is off.
+	static void Smoke()
+	{
+		if (GameObject.Find("smoke") == null)
+			Make("smoke").AddComponent<Animator>();
+	}
 
-	static void BuildBarrier() { }
+	static void BuildBridge()
+	{
+		Train();
+		ControlPanel<SpeedControl_2>(true);
+		At(Make("i_bridge"), 0, 6.55f);
+		GameObject river = Make("river");
+		for (int n = 1; n <= 4; n++)
+		{
+			var slot = Collider("bridge_" + n, river.transform).AddComponent<SpriteRenderer>();
+			slot.sprite = new Sprite("bridge_" + n);
+			slot.enabled = false;
+			Collider("collision", Make("bridge_" + n, GameObject.Find("i_bridge").transform).transform).AddComponent<Bridge_Collision>();
+		}
+		GameObject waypoints = Make("waypoint");
+		float[] x = { -3, -1, 1, 3, 5, 7, 9, 11 }, y = { -1.52f, -1, -0.6f, -0.5f, -0.5f, -0.6f, -1, -1.52f };
+		for (int i = 0; i < 8; i++)
+			At(Make(i.ToString(), waypoints.transform), x[i], y[i], -1);
+		foreach (string name in new[] { "Up", "Over", "Down", "Final", "ResetTrain", "Bridge_Complete" })
+			Collider(name);
+		GameObject.Find("ResetTrain").AddComponent<ResetTrain>();
+		GameObject.Find("Bridge_Complete").AddComponent<Bridge_Complete>();
+		Track();
+		foreach (string name in new[] { "khi_den_doan_xep_cay_cau", "tha_doan_cau_xuong_song", "hoan_thanh_thu_thach", "sau_khi_xep_cay_cau_xong", "tau_dung" })
+			Sound(name);
+	}
 
-	static void BuildPassenger() { }
+	// The end of the track, where the lever's Target waits.
+	static void Track() { At(Make("Target", Make("Track").transform), 14, -1.52f, -1); }
+
+	// The train heading for Target_4, as Barrier and Passenger have it.
+	static void TrainToTarget4()
+	{
+		Train();
+		ControlPanel<SpeedControl>(true);
+		Smoke();
+		At(Make("Target_4"), 8, -1.52f, -1);
+		Track();
+	}
+
+	static void BuildBarrier()
+	{
+		TrainToTarget4();
+		Collider("Barrier").AddComponent<Barrier>();
+		Collider("StopTrain").AddComponent<StopTrain>();
+		Collider("Off_Num1").AddComponent<Off_Num1>();
+		Collider("Barrier_Complete").AddComponent<Barrier_Complete>();
+		GameObject button = Collider("btnBarrier");
+		button.GetComponent<Collider2D>().enabled = false;
+		button.AddComponent<btnBarrier_Click>();
+		GameObject barrier = Make("barrier");
+		barrier.AddComponent<Animator>();
+		Collider("barrier_2_0", barrier.transform);
+		foreach (string name in new[] { "sau_khi_keo_barie_xuong", "khi_gap_barie_can_duong", "keo_barie", "tau_dung" })
+			Sound(name);
+	}
+
+	static void BuildPassenger()
+	{
+		TrainToTarget4();
+		PassengerStop("Passenger", "Candice");
+		Collider("Add_Passenger").AddComponent<Add_Passenger>();
+		Sound("tau_dung");
+	}
 
 	static void BuildBuild() { }
 
