@@ -384,9 +384,155 @@ public static class Levels
 		Sound("tau_dung");
 	}
 
-	static void BuildBuild() { }
+	// The routes of the railway, as the r-slot and track piece of each of CheckTrain's fields in
+	// order: route 2 (g_check_1..8), route 1 (g_check_1..3, 4_1, 5_1, 6_1, 8_1), route 4, route 3
+	// and route 5 (g_w4_*, g_w3_*, g_w5_*). Each map leaves at least one of them open.
+	internal static readonly string[][] Routes =
+	{
+		new[] { "r1/track_2_0", "r2/track_2_1", "r3/track_2_0", "r4/track_2_2", "r5/track_2_0", "r6/track_2_3", "r7/track_2_0", "r8/track_2_4" },
+		new[] { "r1/track_2_0", "r2/track_2_1", "r3/track_2_0", "r9/track_2_2", "r10/track_2_0", "r11/track_2_5", "r12/track_2_1" },
+		new[] { "r1/track_2_0", "r13/track_2_3", "r14/track_2_0", "r15/track_2_1", "r17/track_2_2", "r18/track_2_0" },
+		new[] { "r1/track_2_0", "r2/track_2_1", "r4/track_2_3", "r5/track_2_1", "r6/track_2_0", "r10/track_2_2", "r11/track_2_0", "r14/track_2_4" },
+		new[] { "r1/track_2_0", "r2/track_2_1", "r4/track_2_2", "r5/track_2_4", "r6/track_2_5", "r7/track_2_1", "r8/track_2_0", "r10/track_2_3", "r11/track_2_2", "r12/track_2_0" },
+	};
 
-	static void BuildRun() { }
+	static readonly int[] Ways = { 2, 1, 4, 3, 5 };
 
-	static void BuildTerminus() { }
+	// CheckTrain's field for piece i of a route.
+	static string Field(int route, int i)
+	{
+		string[] way1 = { "g_check_1", "g_check_2", "g_check_3", "g_check_4_1", "g_check_5_1", "g_check_6_1", "g_check_8_1" };
+		return route == 0 ? "g_check_" + (i + 1) : route == 1 ? way1[i] : "g_w" + Ways[route] + "_" + (i + 1);
+	}
+
+	static readonly string[] Pieces = { "track_2_0", "track_2_1", "track_2_2", "track_2_3", "track_2_4", "track_2_5" };
+
+	static void BuildBuild()
+	{
+		Train();
+		ControlPanel<SpeedControl>(true);
+		Track();
+		GameObject maps = Make("Map");
+		var rd = Make("RDMap").AddComponent<RDMap>();
+		for (int i = 0; i < 4; i++)
+			rd.Map.Add(Make("map_" + i, maps.transform));
+		GameObject road = Make("BuildRoad");
+		for (int n = 1; n <= 19; n++)
+		{
+			GameObject slot = Collider("r" + n, road.transform);
+			slot.AddComponent<Build_Railway>().Track.AddRange(Shown(slot.transform, Pieces));
+		}
+		GameObject pieces = Make("i_Track");
+		foreach (string name in Pieces)
+			Collider(name, pieces.transform);
+		GameObject engine = At(Collider("TR1"), -7, -2);
+		var ai = engine.AddComponent<MoveAI>();
+		engine.AddComponent<AudioSource>().enabled = false;
+		engine.AddComponent<moveTrain>();
+		engine.AddComponent<Animator>();
+		Make("smoke", engine.transform).AddComponent<Animator>();
+		var ways = new[] { ai.WayPoint_2, ai.WayPoint, ai.WayPoint_4, ai.WayPoint_3, ai.WayPoint_5 };
+		var check = Make("CheckTrain").AddComponent<CheckTrain>();
+		for (int route = 0; route < Routes.Length; route++)
+		{
+			GameObject points = Make("way" + Ways[route]);
+			for (int i = 0; i < Routes[route].Length; i++)
+			{
+				typeof(CheckTrain).GetField(Field(route, i)).SetValue(check, Host.Find("BuildRoad/" + Routes[route][i]));
+				ways[route].Add(At(Make(i.ToString(), points.transform), -5 + 2 * i, -2 + route).transform);
+			}
+		}
+		for (int n = 2; n <= 4; n++)
+		{
+			GameObject car = At(Make("TR" + n), -7 - 2 * n, -2);
+			car.tag = "TR" + n;
+			car.AddComponent<SpriteRenderer>();
+			var sprite = car.AddComponent<Change_Sprite>();
+			sprite.tr2 = new Sprite("tr2");
+			sprite.tr3 = new Sprite("tr3");
+			sprite.tr4 = new Sprite("tr4");
+			sprite.tr5 = new Sprite("tr5");
+			Shown(Make("food_1", car.transform).transform, "fo0", "fo1", "fo2", "fo3", "fo4");
+			Shown(Make("food_2", car.transform).transform, "fo0", "fo1", "fo2", "fo3", "fo4");
+			Shown(Make("product", car.transform).transform, "el", "se1", "zh1", "go1", "v0", "v1", "v2", "v3");
+			Shown(Make("coal", car.transform).transform, "co1");
+		}
+		Make("LoadProduct").AddComponent<LoadProduct>();
+		Collider("Sound_Complete").AddComponent<Sound_Complete>();
+		Collider("Build_Complete").AddComponent<Build_Complete>();
+		Make("check_Sound", Make("Sounds").transform).SetActive(false);
+		Collider("btnRestart").AddComponent<A>();
+		foreach (string name in new[] { "khi_den_doan_xep_duong_ray", "dat_ray_A", "hoan_thanh_thu_thach", "sau_khi_xep_duong_ray_xong" })
+			Sound(name);
+	}
+
+	static void BuildRun()
+	{
+		Train();
+		ControlPanel<SpeedControl>(false);
+		Smoke();
+		foreach (string name in new[] { "Speed_5", "Speed_10" })
+		{
+			GameObject layer = Make(name);
+			for (int i = 0; i < 2; i++)
+			{
+				GameObject particles = Make(name + "_" + i, layer.transform);
+				particles.tag = "PS";
+				particles.AddComponent<ParticleSystem>();
+				particles.AddComponent<Renderer>();
+				var sort = particles.AddComponent<ParticleSort>();
+				sort.LayerName = "Particles";
+				sort.Order = i + 1;
+			}
+		}
+		Make("sky_1").AddComponent<Animator>().enabled = false;
+		Track();
+		GameObject.Find("Track/Target").AddComponent<SetTarget>();
+		Make("Run").AddComponent<Run>();
+		Sound("tau_khoi_dong");
+		Sound("tau_dung");
+	}
+
+	static void BuildTerminus()
+	{
+		Train();
+		ControlPanel<SpeedControl>(true);
+		Smoke();
+		Track();
+		var terminus = Collider("Terminus").AddComponent<Terminus>();
+		GameObject holder = Make("unload");
+		holder.tag = "FN";
+		Make("elephant", holder.transform).tag = "Commodity";
+		Make("food_1", holder.transform).tag = "Foods";
+		Make("coal_0").tag = "Coal";
+		terminus.listTerminus.AddRange(Shown(Make("listTerminus").transform, "elephant", "food_1"));
+		GameObject hanger = Make("hanger");
+		Make("rope_1", hanger.transform);
+		Make("rope_2", hanger.transform);
+		GameObject button = Make("button");
+		Make("btnUnloading_pro", button.transform).SetActive(false);
+		Make("btnUnloading_foo", button.transform).SetActive(false);
+		Make("line");
+		Collider("Finish");
+		Collider("Person_Down").AddComponent<Person_Down>();
+		Collider("Passenger_1");
+		Collider("Passenger_2");
+		for (int n = 1; n <= 2; n++)
+			At(Make("Person_" + n), 2 * n, -1, -2).tag = "Person";
+		GameObject camera = Make("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		Collider("Sounds").AddComponent<Sounds>();
+		foreach (string name in new[] { "Obj_1", "Obj_2", "Obj_3" })
+			Make(name);
+		foreach (string name in new[] { "obj_2_Collision", "obj_3_Collision", "obj_4_Collision" })
+			Collider(name).GetComponent<Collider2D>().enabled = false;
+		At(Make("Target_2"), 0, -1.52f, -1);
+		At(Make("Target_3"), 4, -1.52f, -1);
+		At(Make("Target_4"), 8, -1.52f, -1);
+		Collider("Product_Complete").AddComponent<Product_Complete>().Music = MusicPrefab();
+		Make("coal_down").transform.localScale = Vector3.zero;
+		foreach (string name in new[] { "do_than", "tau_vao_ga", "tau_dung" })
+			Sound(name);
+	}
 }
