@@ -387,7 +387,7 @@ public static class Levels
 	// The routes of the railway, as the r-slot and track piece of each of CheckTrain's fields in
 	// order: route 2 (g_check_1..8), route 1 (g_check_1..3, 4_1, 5_1, 6_1, 8_1), route 4, route 3
 	// and route 5 (g_w4_*, g_w3_*, g_w5_*). Each map leaves at least one of them open.
-	internal static readonly string[][] Routes =
+	public static readonly string[][] Routes =
 	{
 		new[] { "r1/track_2_0", "r2/track_2_1", "r3/track_2_0", "r4/track_2_2", "r5/track_2_0", "r6/track_2_3", "r7/track_2_0", "r8/track_2_4" },
 		new[] { "r1/track_2_0", "r2/track_2_1", "r3/track_2_0", "r9/track_2_2", "r10/track_2_0", "r11/track_2_5", "r12/track_2_1" },

@@ -20,6 +20,7 @@ public abstract class Session
 		Choose();
 		Product.i_countTrain3 = Product.i_countTrain5 = Ore.i_countTrain4 = 0;
 		Passenger_in_the_Train.i_count_pass_complete = 0;
+		RDMap.listNull.Clear();
 		Product_in_the_Train.i_pro_2 = Product_in_the_Train.i_t3_f1 = 0;
 		Ore_in_the_Train.i_ore_1 = Ore_in_the_Train.i_ore_2 = Ore_in_the_Train.i_ore_3 = 0;
 	}
