@@ -156,8 +156,8 @@ public static class Levels
 	}
 
 	// The control panel: the lever speed_controll (DragRotaion) with its child collision (the
-	// level's speed script), the zones num1..num10, and beside it hooter, dark_light and
-	// Green_Screen. Built only when none came over.
+	// level's speed script) and the zones num1..num10; beside it the hooter (both built only when
+	// none came over) and the level's own dark_light and Green_Screen.
 	static void ControlPanel<T>(bool num1Active) where T : MonoBehaviour
 	{
 		if (GameObject.Find("control_panel") == null)
