@@ -51,11 +51,12 @@ public static class Levels
 		Button("btnLike").AddComponent<Like_Rate>();
 	}
 
-	static GameObject Sound(string name, bool on = true)
+	static void Sound(string name, bool on = true) { Make(name).AddComponent<AudioSource>().enabled = on; }
+
+	static void Sounds(params string[] names)
 	{
-		GameObject sound = Make(name);
-		sound.AddComponent<AudioSource>().enabled = on;
-		return sound;
+		foreach (string name in names)
+			Sound(name);
 	}
 
 	static GameObject Collider(string name, Transform parent = null)
@@ -196,7 +197,7 @@ public static class Levels
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		Sound("buoc_chan", false);
-		Sound("ve_dich");
+		Sounds("ve_dich");
 		GameObject button = Make("button");
 		button.transform.localScale = Vector3.zero;
 		Collider("btnReplay", button.transform).AddComponent<btnReplay_Click>();
@@ -231,8 +232,7 @@ public static class Levels
 		Track();
 		At(Collider("obj_Collision"), 12, -1.52f, -1);
 		GameObject.Find("TRAIN_1").AddComponent<Transplant_Complete>();
-		foreach (string name in new[] { "khi_den_chon_toa_tau", "coi_canh_bao", "chon_toa_tau", "sau_khi_chon_1_toa_tau", "huy_chon_toa_tau", "tau_dung" })
-			Sound(name);
+		Sounds("khi_den_chon_toa_tau", "coi_canh_bao", "chon_toa_tau", "sau_khi_chon_1_toa_tau", "huy_chon_toa_tau", "tau_dung");
 	}
 
 	// The passenger stop of Product and Passenger: under Obj_3 the people (the first walks in on
@@ -260,8 +260,23 @@ public static class Levels
 		Make("sp_black", Make("Station").transform).SetActive(false);
 		Make("rau");
 		Sound("buoc_chan", false);
-		foreach (string name in new[] { "khi_gap_khach_hang_A", "xe_ve", "sau_khi_xe_ve_" + (level == "Product" ? "B" : "A"), "cho_khach_vao_tau", "sau_khi_cho_khach_vao_toa_tau" })
-			Sound(name);
+		Sounds("khi_gap_khach_hang_A", "xe_ve", "sau_khi_xe_ve_" + (level == "Product" ? "B" : "A"), "cho_khach_vao_tau", "sau_khi_cho_khach_vao_toa_tau");
+	}
+
+	// The stops Product_Complete sends the train to.
+	static void Stops()
+	{
+		At(Make("Target_2"), 0, -1.52f, -1);
+		At(Make("Target_3"), 4, -1.52f, -1);
+		At(Make("Target_4"), 8, -1.52f, -1);
+	}
+
+	// Product_Complete on the object that touches the stop triggers, which start off.
+	static void StopTriggers()
+	{
+		foreach (string name in new[] { "obj_2_Collision", "obj_3_Collision", "obj_4_Collision" })
+			Collider(name).GetComponent<Collider2D>().enabled = false;
+		Collider("Product_Complete").AddComponent<Product_Complete>().Music = MusicPrefab();
 	}
 
 	static void BuildProduct()
@@ -270,9 +285,7 @@ public static class Levels
 		ControlPanel<SpeedControl>(true);
 		Make("checkLoading").AddComponent<checkLoading>();
 		Track();
-		At(Make("Target_2"), 0, -1.52f, -1);
-		At(Make("Target_3"), 4, -1.52f, -1);
-		At(Make("Target_4"), 8, -1.52f, -1);
+		Stops();
 		foreach (string name in new[] { "Obj_1", "Obj_2" })
 			Make(name).transform.localScale = Vector3.zero;
 
@@ -306,11 +319,8 @@ public static class Levels
 
 		PassengerStop("Product", "Alice");
 		GameObject.Find("Obj_3").transform.localScale = Vector3.zero;
-		foreach (string name in new[] { "obj_2_Collision", "obj_3_Collision", "obj_4_Collision" })
-			Collider(name).GetComponent<Collider2D>().enabled = false;
-		Collider("Product_Complete").AddComponent<Product_Complete>().Music = MusicPrefab();
-		foreach (string name in new[] { "tha_can_cau", "sau_khi_cho_hang_len_toa", "do_than", "sau_khi_do_than_vao_toa", "tau_dung" })
-			Sound(name);
+		StopTriggers();
+		Sounds("tha_can_cau", "sau_khi_cho_hang_len_toa", "do_than", "sau_khi_do_than_vao_toa", "tau_dung");
 	}
 
 	// A level's own smoke, for moveTrain to find while the carried engine's smoke is off.
@@ -342,8 +352,7 @@ public static class Levels
 		GameObject.Find("ResetTrain").AddComponent<ResetTrain>();
 		GameObject.Find("Bridge_Complete").AddComponent<Bridge_Complete>();
 		Track();
-		foreach (string name in new[] { "khi_den_doan_xep_cay_cau", "tha_doan_cau_xuong_song", "hoan_thanh_thu_thach", "sau_khi_xep_cay_cau_xong", "tau_dung" })
-			Sound(name);
+		Sounds("khi_den_doan_xep_cay_cau", "tha_doan_cau_xuong_song", "hoan_thanh_thu_thach", "sau_khi_xep_cay_cau_xong", "tau_dung");
 	}
 
 	// The end of the track, where the lever's Target waits.
@@ -372,8 +381,7 @@ public static class Levels
 		GameObject barrier = Make("barrier");
 		barrier.AddComponent<Animator>();
 		Collider("barrier_2_0", barrier.transform);
-		foreach (string name in new[] { "sau_khi_keo_barie_xuong", "khi_gap_barie_can_duong", "keo_barie", "tau_dung" })
-			Sound(name);
+		Sounds("sau_khi_keo_barie_xuong", "khi_gap_barie_can_duong", "keo_barie", "tau_dung");
 	}
 
 	static void BuildPassenger()
@@ -381,7 +389,7 @@ public static class Levels
 		TrainToTarget4();
 		PassengerStop("Passenger", "Candice");
 		Collider("Add_Passenger").AddComponent<Add_Passenger>();
-		Sound("tau_dung");
+		Sounds("tau_dung");
 	}
 
 	// The routes of the railway, as the r-slot and track piece of each of CheckTrain's fields in
@@ -462,8 +470,7 @@ public static class Levels
 		Collider("Build_Complete").AddComponent<Build_Complete>();
 		Make("check_Sound", Make("Sounds").transform).SetActive(false);
 		Collider("btnRestart").AddComponent<A>();
-		foreach (string name in new[] { "khi_den_doan_xep_duong_ray", "dat_ray_A", "hoan_thanh_thu_thach", "sau_khi_xep_duong_ray_xong" })
-			Sound(name);
+		Sounds("khi_den_doan_xep_duong_ray", "dat_ray_A", "hoan_thanh_thu_thach", "sau_khi_xep_duong_ray_xong");
 	}
 
 	static void BuildRun()
@@ -489,8 +496,7 @@ public static class Levels
 		Track();
 		GameObject.Find("Track/Target").AddComponent<SetTarget>();
 		Make("Run").AddComponent<Run>();
-		Sound("tau_khoi_dong");
-		Sound("tau_dung");
+		Sounds("tau_khoi_dong", "tau_dung");
 	}
 
 	static void BuildTerminus()
@@ -525,14 +531,9 @@ public static class Levels
 		Collider("Sounds").AddComponent<Sounds>();
 		foreach (string name in new[] { "Obj_1", "Obj_2", "Obj_3" })
 			Make(name);
-		foreach (string name in new[] { "obj_2_Collision", "obj_3_Collision", "obj_4_Collision" })
-			Collider(name).GetComponent<Collider2D>().enabled = false;
-		At(Make("Target_2"), 0, -1.52f, -1);
-		At(Make("Target_3"), 4, -1.52f, -1);
-		At(Make("Target_4"), 8, -1.52f, -1);
-		Collider("Product_Complete").AddComponent<Product_Complete>().Music = MusicPrefab();
+		Stops();
+		StopTriggers();
 		Make("coal_down").transform.localScale = Vector3.zero;
-		foreach (string name in new[] { "do_than", "tau_vao_ga", "tau_dung" })
-			Sound(name);
+		Sounds("do_than", "tau_vao_ga", "tau_dung");
 	}
 }

@@ -38,7 +38,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject clone = World.Clone((GameObject)original, null);
+			GameObject clone = World.Clone((GameObject)original);
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			World.Wake(clone);
