@@ -219,7 +219,9 @@ public static class Levels
 			Collider(name, icons.transform);
 		for (int n = 2; n <= 4; n++)
 		{
+			// Over its car, so that the coupled carriage (SetParent keeps its place) rides on it.
 			GameObject slot = Collider("Train_" + n);
+			slot.transform.position = GameObject.Find("TRAIN_" + n).transform.position;
 			var choices = new GameObject[Carriages.Length];
 			for (int i = 0; i < Carriages.Length; i++)
 			{

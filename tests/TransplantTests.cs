@@ -81,6 +81,16 @@ public class TransplantTests : Session
 		Assert.False(chosen.GetComponent<Collider2D>().enabled);
 		Assert.False(On("Train_4/train_2"));
 		Assert.Equal("train_5", Last("TRAIN_4").name);
+		RidesOnItsCar();
+		Type("enter speed_controll/collision num2", "wait 2");
+		Assert.True(Position("TRAIN_2").x > -9);
+		RidesOnItsCar();
+	}
+
+	static void RidesOnItsCar()
+	{
+		for (int n = 2; n <= 4; n++)
+			Assert.Equal(Position("TRAIN_" + n), Last("TRAIN_" + n).position);
 	}
 
 	[Fact]
