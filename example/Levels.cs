@@ -90,11 +90,21 @@ public static class Levels
 		return made;
 	}
 
+	// The items with the tag that Terminus or Person_Down looks them up by.
+	static GameObject[] Tag(string tag, GameObject[] items)
+	{
+		foreach (GameObject item in items)
+			item.tag = tag;
+		return items;
+	}
+
+	// A goods or food slot, tagged FN: Terminus's finish waits for its loaded items.
 	static void Cargo(Transform variant, string name, string[] goods, string[] foods)
 	{
 		var slot = Collider(name, variant).AddComponent<Product_in_the_Train>();
-		slot.listPro = Shown(slot.transform, goods);
-		slot.listFoods = Shown(slot.transform, foods);
+		slot.tag = "FN";
+		slot.listPro = Tag("Commodity", Shown(slot.transform, goods));
+		slot.listFoods = Tag("Foods", Shown(slot.transform, foods));
 	}
 
 	// The carriage variants under one car (passengers, goods, coal, food), each with the slots its
@@ -113,10 +123,10 @@ public static class Levels
 			variant.SetActive(chosen && flags[i]);
 		}
 		var passengers = Collider("passengers", car.Find("train_2")).AddComponent<Passenger_in_the_Train>();
-		passengers.listPass = Shown(passengers.transform, People);
+		passengers.listPass = Tag("Person", Shown(passengers.transform, People));
 		Cargo(car.Find("train_3"), "goods", Goods, new string[0]);
 		var ore = Collider("ore", car.Find("train_4")).AddComponent<Ore_in_the_Train>();
-		ore.listCoal = Shown(ore.transform, "coal");
+		ore.listCoal = Tag("Coal", Shown(ore.transform, "coal"));
 		Cargo(car.Find("train_5"), "Foods_1", new string[0], Foods);
 		Cargo(car.Find("train_5"), "Foods_2", new string[0], Foods);
 	}
@@ -508,12 +518,9 @@ public static class Levels
 		Smoke();
 		Track();
 		var terminus = Collider("Terminus").AddComponent<Terminus>();
-		GameObject holder = Make("unload");
-		holder.tag = "FN";
-		Make("elephant", holder.transform).tag = "Commodity";
-		Make("food_1", holder.transform).tag = "Foods";
-		Make("coal_0").tag = "Coal";
-		terminus.listTerminus.AddRange(Shown(Make("listTerminus").transform, "elephant", "food_1"));
+		Transform platform = Make("listTerminus").transform;
+		terminus.listTerminus.AddRange(Shown(platform, Goods));
+		terminus.listTerminus.AddRange(Shown(platform, Foods));
 		GameObject hanger = Make("hanger");
 		Make("rope_1", hanger.transform);
 		Make("rope_2", hanger.transform);
@@ -525,8 +532,6 @@ public static class Levels
 		Collider("Person_Down").AddComponent<Person_Down>();
 		Collider("Passenger_1");
 		Collider("Passenger_2");
-		for (int n = 1; n <= 2; n++)
-			At(Make("Person_" + n), 2 * n, -1, -2).tag = "Person";
 		GameObject camera = Make("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();

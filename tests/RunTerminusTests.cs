@@ -63,30 +63,48 @@ public class RunTerminusTests : Session
 		Assert.Contains("animation smoke sm4", said);
 	}
 
-	[Fact]
-	public void UnloadingAtTheTerminusShowsEachItemAndFinishWaitsForAll()
+	// Passes Product's stops after the loading, then rides Run to Terminus with the train's cargo.
+	void ToTerminus(params string[] stops)
 	{
-		Type("load Terminus", "wait 0.02");
+		foreach (string stop in stops)
+			Type("wait 0.6", "enter Product_Complete " + stop);
+		Assert.Contains("scene Terminus", Type("wait 0.02", "load Run", "wait 20.6"));
+	}
+
+	void LoadCoal(int car)
+	{
+		Type("enter TRAIN_" + car + "/train_4 Ore", "click trucks/btnTrucks", "wait 1.3", "enter coal_1 TRAIN_" + car + "/train_4/ore", "wait 1.5");
+	}
+
+	[Fact]
+	public void TerminusUnloadsWhatWasLoadedAndTheFinishWaitsForIt()
+	{
+		Choose(3, 5, 0);
+		Type("load Product", "wait 0.02", "enter TRAIN_2/train_3 machine/collision", "wait 1.52", "exit vehicle_1 TRAIN_2/train_3/goods", "wait 0.6");
+		Type("enter TRAIN_3/train_5 machine/collision", "wait 1.52", "enter food_3 TRAIN_3/train_5/Foods_1");
+		ToTerminus("obj_2_Collision");
 		Assert.Equal(5, Engine.Speed);
-		var box = Get("unload/elephant").GetComponent<BoxCollider2D>();
+		var box = Get("goods/vehicle_1").GetComponent<BoxCollider2D>();
 		Assert.True(box.isTrigger);
 		Assert.Equal(1.66f, box.size.y);
-		Assert.NotNull(Get("coal_0").GetComponent<Coal_Click>());
-		Near(-6.38f, Position("TRAIN_1").x);
+		Assert.Null(Get("goods/elephant").GetComponent<Collider2D>());
 		Type("wait 0.5");
-		Near(8.51f, Position("hooter").y);
 		Near(-7.6f, Position("control_panel").y);
 
-		Type("stay Terminus unload/elephant");
-		Assert.False(Get("unload/elephant").activeSelf);
+		Assert.Contains("no contact", Type("stay Terminus goods/elephant"));
+		Assert.False(Get("listTerminus/elephant").activeSelf);
+		Type("stay Terminus goods/vehicle_1");
+		Assert.False(Get("goods/vehicle_1").activeSelf);
 		Assert.Null(Engine.Player);
 		Near(1.1f, Scale("hanger/rope_2").x);
-		Assert.True(Get("listTerminus/elephant").activeSelf);
+		Near(0, Scale("hanger/rope_1").x);
+		Assert.True(Get("listTerminus/vehicle_1").activeSelf);
 		Assert.True(Get("button/btnUnloading_pro").activeSelf);
 
 		Type("stay Terminus Finish");
 		Assert.True(On("Terminus"));
-		Type("stay Terminus unload/food_1");
+		Type("stay Terminus Foods_1/food_3");
+		Assert.True(Get("listTerminus/food_3").activeSelf);
 		Near(1.1f, Scale("hanger/rope_1").x);
 		Assert.True(Get("button/btnUnloading_foo").activeSelf);
 		Type("stay Terminus Finish");
@@ -100,33 +118,44 @@ public class RunTerminusTests : Session
 	}
 
 	[Fact]
-	public void ClickingCoalUnloadsIt()
+	public void OnlyLoadedCoalTakesAClick()
 	{
-		Type("load Terminus", "wait 0.02");
+		Choose(4, 0, 4);
+		Type("load Product", "wait 0.02");
+		LoadCoal(2);
+		ToTerminus("obj_3_Collision");
 		Terminus_2.b_coal = false;
-		Assert.Contains("sound do_than", Type("click coal_0"));
+		Assert.Contains("takes no click", Type("click TRAIN_4/train_4/ore/coal"));
+		Assert.False(Terminus_2.b_coal);
+		Assert.Contains("sound do_than", Type("click TRAIN_2/train_4/ore/coal"));
 		Assert.True(Terminus_2.b_coal);
-		Near(0.001f, Scale("coal_0").x);
-		Type("wait 1.02");
+		Near(0.001f, Scale("TRAIN_2/train_4/ore/coal").x);
+		Type("wait 0.98");
+		Near(0, Scale("coal_down").x);
+		Type("wait 0.04");
 		Near(1, Scale("coal_down").x);
 	}
 
 	[Fact]
-	public void PassengersGetOffAndCanBeDragged()
+	public void BoardedPassengersGetOffAndCanBeDragged()
 	{
-		Type("load Terminus", "wait 0.02", "enter TRAIN_1 Person_Down");
+		Choose(2, 0, 0);
+		Type("load Product", "wait 0.02", "click Obj_3/ticket", "enter Obj_3/Alice TRAIN_2/train_2/passengers");
+		ToTerminus("obj_4_Collision");
+		GameObject person = Get("passengers/Alice");
+		Assert.Contains("takes no drag", Type("drag Alice 600 450"));
+		Type("enter TRAIN_1 Person_Down");
 		Assert.Null(Engine.Player);
 		Assert.False(On("Passenger_1") || On("Passenger_2") || On("Person_Down"));
-		GameObject person = Get("Person_2");
 		Assert.True(person.GetComponent<BoxCollider2D>().isTrigger);
-		Assert.NotNull(person.GetComponent<Drag_Person>());
+		Assert.Null(Get("passengers/char_2").GetComponent<Drag_Person>());
 		Assert.Same(Get("TRAIN").transform, person.transform.parent);
 
-		Type("drag Person_2 600 450");
+		Type("drag Alice 600 450");
 		Vector3 point = Camera.main.ScreenToWorldPoint(new Vector3(600, 450, 0));
 		Near(point.x, person.transform.position.x);
 		Near(point.y, person.transform.position.y);
-		Near(-2, person.transform.position.z);
+		Near(-1, person.transform.position.z);
 	}
 
 	[Fact]
