@@ -406,11 +406,12 @@ public static class Levels
 
 	// The routes of the railway, as the r-slot and track piece of each of CheckTrain's fields in
 	// order: route 2 (g_check_1..8), route 1 (g_check_1..3, 4_1, 5_1, 6_1, 8_1), route 4, route 3
-	// and route 5 (g_w4_*, g_w3_*, g_w5_*). Each map leaves at least one of them open.
+	// and route 5 (g_w4_*, g_w3_*, g_w5_*). Map 0 leaves routes 2 and 3 open, map 1 routes 1, 4 and
+	// 3, map 2 route 3, map 3 routes 3 and 5.
 	public static readonly string[][] Routes =
 	{
 		new[] { "r1/track_2_0", "r2/track_2_1", "r3/track_2_0", "r4/track_2_2", "r5/track_2_0", "r6/track_2_3", "r7/track_2_0", "r8/track_2_4" },
-		new[] { "r1/track_2_0", "r2/track_2_1", "r3/track_2_0", "r9/track_2_2", "r10/track_2_0", "r11/track_2_5", "r12/track_2_1" },
+		new[] { "r1/track_2_0", "r2/track_2_1", "r3/track_2_0", "r5/track_2_2", "r10/track_2_0", "r11/track_2_5", "r12/track_2_1" },
 		new[] { "r1/track_2_0", "r13/track_2_3", "r14/track_2_0", "r15/track_2_1", "r17/track_2_2", "r18/track_2_0" },
 		new[] { "r1/track_2_0", "r2/track_2_1", "r4/track_2_3", "r5/track_2_1", "r6/track_2_0", "r10/track_2_2", "r11/track_2_0", "r14/track_2_4" },
 		new[] { "r1/track_2_0", "r2/track_2_1", "r4/track_2_2", "r5/track_2_4", "r6/track_2_5", "r7/track_2_1", "r8/track_2_0", "r10/track_2_3", "r11/track_2_2", "r12/track_2_0" },
@@ -450,7 +451,10 @@ public static class Levels
 		engine.AddComponent<AudioSource>().enabled = false;
 		engine.AddComponent<moveTrain>();
 		engine.AddComponent<Animator>();
-		Make("smoke", engine.transform).AddComponent<Animator>();
+		// The mini train's smoke shows once it sets off (MoveAI.Sound_Complete); meanwhile moveTrain
+		// finds the engine's or the level's.
+		Shown(engine.transform, "smoke")[0].AddComponent<Animator>();
+		Smoke();
 		var ways = new[] { ai.WayPoint_2, ai.WayPoint, ai.WayPoint_4, ai.WayPoint_3, ai.WayPoint_5 };
 		var check = Make("CheckTrain").AddComponent<CheckTrain>();
 		for (int route = 0; route < Routes.Length; route++)

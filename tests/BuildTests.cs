@@ -48,6 +48,17 @@ public class BuildTests : Session
 	[Fact]
 	public void AFinishedRouteSendsTheMiniTrainAlongItAndOnToRun()
 	{
+		// Route 1, on map 1 that leaves it open: the other maps are the recent picks.
+		RDMap.listNull.AddRange(new[] { 0, 2, 3 });
+		Type("load Build", "wait 0.02");
+		Lay(Levels.Routes[1]);
+		Type("wait 5.05");
+		Assert.True(CheckTrain.way1);
+		Assert.True(Get("TR1/smoke").activeSelf);
+		Type("wait 6");
+		Assert.True(Position("way1/6") == Position("TR1"));
+
+		RDMap.listNull.Clear();
 		Type("load Build", "wait 0.02");
 		int route = OpenRoute[RDMap._rd];
 		Lay(Levels.Routes[route]);
@@ -56,6 +67,7 @@ public class BuildTests : Session
 		Assert.False(On("i_Track/track_2_1"));
 		Assert.True(Get("Sounds/check_Sound").activeSelf);
 		Near(0.845f, Position("dark_light").y);
+		Assert.False(Get("TR1/smoke").activeSelf);
 		string said = Type("wait 3");
 		Assert.Contains("sound TR1", said);
 		Assert.True(Get("TR1/smoke").activeSelf);
