@@ -71,11 +71,6 @@ public class RunTerminusTests : Session
 		Assert.Contains("scene Terminus", Type("wait 0.02", "load Run", "wait 20.6"));
 	}
 
-	void LoadCoal(int car)
-	{
-		Type("enter TRAIN_" + car + "/train_4 Ore", "click trucks/btnTrucks", "wait 1.3", "enter coal_1 TRAIN_" + car + "/train_4/ore", "wait 1.5");
-	}
-
 	[Fact]
 	public void TerminusUnloadsWhatWasLoadedAndTheFinishWaitsForIt()
 	{
@@ -89,6 +84,7 @@ public class RunTerminusTests : Session
 		Assert.Equal(1.66f, box.size.y);
 		Assert.Null(Get("goods/elephant").GetComponent<Collider2D>());
 		Type("wait 0.5");
+		Near(8.51f, Position("hooter").y);
 		Near(-7.6f, Position("control_panel").y);
 
 		Assert.Contains("no contact", Type("stay Terminus goods/elephant"));
@@ -121,8 +117,7 @@ public class RunTerminusTests : Session
 	public void OnlyLoadedCoalTakesAClick()
 	{
 		Choose(4, 0, 4);
-		Type("load Product", "wait 0.02");
-		LoadCoal(2);
+		Type("load Product", "wait 0.02", "enter TRAIN_2/train_4 Ore", "click trucks/btnTrucks", "wait 1.3", "enter coal_1 TRAIN_2/train_4/ore", "wait 1.5");
 		ToTerminus("obj_3_Collision");
 		Terminus_2.b_coal = false;
 		Assert.Contains("takes no click", Type("click TRAIN_4/train_4/ore/coal"));
