@@ -248,7 +248,7 @@ public static class Levels
 	}
 
 	// The passenger stop of Product and Passenger: under Obj_3 the people (the first walks in on
-	// btnAlice), Drake who takes the tickets, and the ticket.
+	// btnAlice), Drake who takes the tickets, and the ticket (its collider comes with each walker).
 	static void PassengerStop(string level, string first)
 	{
 		GameObject stop = At(Make("Obj_3"), 0, 0);
@@ -265,7 +265,7 @@ public static class Levels
 		GameObject drake = Collider("Drake", stop.transform);
 		drake.AddComponent<SpriteRenderer>();
 		drake.AddComponent<Ticket_Collection>().Drake_3 = new Sprite("Drake_3");
-		GameObject ticket = Collider("ticket", stop.transform);
+		GameObject ticket = Make("ticket", stop.transform);
 		ticket.AddComponent<Animator>();
 		ticket.AddComponent<Passenger>().Drake_2 = new Sprite("Drake_2");
 		At(Collider("Passenger"), 8, -1.52f, -1).AddComponent<Passenger>();

@@ -171,7 +171,7 @@ public class MoveMC : MonoBehaviour
 				GameObject objs = GameObject.FindGameObjectWithTag ("Music");
 				
 				if (!objs) {
-						Instantiate (Music, this.transform.position, Quaternion.identity);
+						objs = Instantiate (Music, this.transform.position, Quaternion.identity) as GameObject;
 				}
 				DontDestroyOnLoad (objs);
 		}

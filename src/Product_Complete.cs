@@ -237,11 +237,11 @@ public class Product_Complete : MonoBehaviour {
     {
         GameObject Music_Obj = GameObject.FindGameObjectWithTag("Music");
 
-        // Creates the music object if none exists. Music_Obj is still null in that case, so only
-        // an object that was already there is marked DontDestroyOnLoad.
+        // Creates the music object if none exists; the one found or made is marked
+        // DontDestroyOnLoad.
         if (!Music_Obj)
         {
-            Instantiate(Music, transform.position, Quaternion.identity);
+            Music_Obj = Instantiate(Music, transform.position, Quaternion.identity) as GameObject;
         }
 
         DontDestroyOnLoad(Music_Obj);

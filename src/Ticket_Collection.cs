@@ -25,7 +25,7 @@ public class Ticket_Collection : MonoBehaviour {
 			other.GetComponent<Collider2D>().enabled=false;
 			other.transform.parent.GetComponent<Animator>().Play("Stop");
 
-			ticket.gameObject.AddComponent<Collider2D>();
+			ticket.gameObject.AddComponent<BoxCollider2D>();
 
 			// Ticket and sp_black only in Product and Passenger; the footsteps stop in every
 			// scene.

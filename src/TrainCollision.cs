@@ -105,9 +105,9 @@ public class TrainCollision : MonoBehaviour {
 	void Sound_Select_Train(){
 		GameObject sound = GameObject.Find ("sau_khi_chon_1_toa_tau");
 		
-		// Disables the AudioSource instead of stopping it, so Sound finds it not playing and can
-		// play it again on the next pick.
-		sound.GetComponent<AudioSource> ().enabled = false;
+		// Stops the AudioSource, so Sound finds it not playing and can play it again on the next
+		// pick.
+		sound.GetComponent<AudioSource> ().Stop ();
 	}
 
 

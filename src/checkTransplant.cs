@@ -39,8 +39,8 @@ public class checkTransplant : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Lookups run only in Transplant; in any other scene the fields stay null and Update
-		// throws each frame.
+		// Lookups run only in Transplant; in any other scene the fields stay null, so Update skips
+		// the check and the flags keep the picks.
 		if (Application.loadedLevelName == "Transplant") {
 			train2_2 = GameObject.Find ("Train_2").transform.FindChild ("train_2").gameObject;
 			train2_3 = GameObject.Find ("Train_2").transform.FindChild ("train_3").gameObject;
@@ -64,7 +64,9 @@ public class checkTransplant : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Check_Active_Train ();
+		if (Application.loadedLevelName == "Transplant") {
+			Check_Active_Train ();
+		}
 	}
 
 

@@ -66,12 +66,14 @@ namespace UnityEngine
 			World.Event("sound " + name);
 		}
 
+		public void Stop() { isPlaying = false; }
+
 		internal override void Toggled(bool now)
 		{
 			if (now)
 				Play();
 			else
-				isPlaying = false;
+				Stop();
 		}
 	}
 

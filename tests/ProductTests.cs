@@ -175,7 +175,7 @@ public class ProductTests : Session
 	{
 		Arrive(2, 2, 2);
 		Near(1, Scale("Obj_3/char_1").x);
-		Type("click Obj_3/ticket", "enter Obj_3/Alice TRAIN_2/train_2/passengers");
+		Type("enter Alice/passenger_coll Obj_3/Drake", "click Obj_3/ticket", "enter Obj_3/Alice TRAIN_2/train_2/passengers");
 		Assert.Equal(1, Passenger_in_the_Train.i_count_pass_complete);
 		Near(0.0001f, Scale("num1").x);
 	}

@@ -135,7 +135,7 @@ public class RunTerminusTests : Session
 	public void BoardedPassengersGetOffAndCanBeDragged()
 	{
 		Choose(2, 0, 0);
-		Type("load Product", "wait 0.02", "click Obj_3/ticket", "enter Obj_3/Alice TRAIN_2/train_2/passengers");
+		Type("load Product", "wait 0.02", "enter Alice/passenger_coll Obj_3/Drake", "click Obj_3/ticket", "enter Obj_3/Alice TRAIN_2/train_2/passengers");
 		ToTerminus("obj_4_Collision");
 		GameObject person = Get("passengers/Alice");
 		Assert.Contains("takes no drag", Type("drag Alice 600 450"));

@@ -35,6 +35,13 @@ public class StationTests : Session
 	}
 
 	[Fact]
+	public void TheWelcomeKeepsTheMusicItMakes()
+	{
+		Type("load Station", "load Transplant");
+		Assert.Equal(1, Tagged("Music"));
+	}
+
+	[Fact]
 	public void FinishShowsReplayAndConfettiInsteadOfTransplant()
 	{
 		Run.b_finished = true;

@@ -152,5 +152,17 @@ public class TransplantTests : Session
 		Near(1.5f, Scale("Green_Screen").x);
 		Assert.Contains("scene Product", Type("wait 0.02"));
 		Assert.False(music);
+		Type("load Bridge");
+		Assert.Equal(1, Tagged("Music"));
+	}
+
+	[Fact]
+	public void TheCarriageCheckOutsideTransplantKeepsThePicks()
+	{
+		Choose(3, 0, 0);
+		Type("load Product");
+		new GameObject("checkTransplant").AddComponent<checkTransplant>();
+		Assert.DoesNotContain("exception", Type("wait 0.05"));
+		Assert.True(checkTransplant.b_train2_3);
 	}
 }
