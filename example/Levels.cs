@@ -485,7 +485,7 @@ public static class Levels
 		Collider("Sound_Complete").AddComponent<Sound_Complete>();
 		Collider("Build_Complete").AddComponent<Build_Complete>();
 		Make("check_Sound", Make("Sounds").transform).SetActive(false);
-		Collider("btnRestart").AddComponent<A>();
+		Collider("btnRestart").AddComponent<btnRestart_Click>();
 		Sounds("khi_den_doan_xep_duong_ray", "dat_ray_A", "hoan_thanh_thu_thach", "sau_khi_xep_duong_ray_xong");
 	}
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class A : MonoBehaviour {
+public class btnRestart_Click : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
