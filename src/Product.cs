@@ -139,7 +139,7 @@ public class Product : MonoBehaviour {
         iTween.MoveTo(Hanger, iTween.Hash("position", new Vector3(-3.9025f, -2.04f, 0), "time", 1.5f, "easeType", iTween.EaseType.linear));
         // The cable keeps stretching for 4s, longer than the 1.5s hanger move, so btnCrane appears
         // while the cable is still growing.
-        iTween.ScaleTo(Cable, (Vector2)new Vector2(1, 2.25f), 4f);
+        iTween.ScaleTo(Cable, new Vector2(1, 2.25f), 4f);
         StartCoroutine(Product_SetActive());
     }
 
@@ -147,7 +147,7 @@ public class Product : MonoBehaviour {
     {
         // Matches the 1.5s hanger tween, so the goods only show once the hanger has arrived.
         yield return new WaitForSeconds(1.5f); // delay method active gameobject child
-        product.transform.localScale = (Vector2)new Vector2(1, 1);
+        product.transform.localScale = new Vector2(1, 1);
 
 		GameObject button = GameObject.Find ("button");
 		GameObject btnCrane = button.transform.FindChild ("btnCrane").gameObject;
@@ -173,7 +173,7 @@ public class Product : MonoBehaviour {
 	System.Collections.IEnumerator Foods_SetActive()
 	{
 		yield return new WaitForSeconds(1.5f); // delay method active gameobject child
-		foods.transform.localScale = (Vector2)new Vector2(1, 1);
+		foods.transform.localScale = new Vector2(1, 1);
 		rope_1.transform.localScale = new Vector3(1.1f, 1.1f, 1);
 
 		GameObject button = GameObject.Find ("button");
