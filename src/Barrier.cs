@@ -53,7 +53,7 @@ public class Barrier : MonoBehaviour {
     }
     void sau_khi_keo_barie_xuong()
     {
-        GameObject n_track_left_trigger = GameObject.Find("sau_khi_keo_barie_xuong");
-        n_track_left_trigger.GetComponent<AudioSource>().Play();
+        GameObject sau_khi_keo_barie_xuong = GameObject.Find("sau_khi_keo_barie_xuong");
+        sau_khi_keo_barie_xuong.GetComponent<AudioSource>().Play();
     }
 }

@@ -72,8 +72,8 @@ public class Bridge_Collision : MonoBehaviour {
 			transform.parent.gameObject.SetActive(false);
 
 			// Plays the piece-placed sound for every correct drop, including the fourth one.
-			GameObject dat_ray = GameObject.Find("tha_doan_cau_xuong_song");
-			dat_ray.GetComponent<AudioSource>().Play();
+			GameObject tha_doan_cau_xuong_song = GameObject.Find("tha_doan_cau_xuong_song");
+			tha_doan_cau_xuong_song.GetComponent<AudioSource>().Play();
 
 			//Neu i_count >= 4: higliht target xep cay cau xong
 			if (i_count >= 4)
@@ -107,8 +107,8 @@ public class Bridge_Collision : MonoBehaviour {
 	//sound sau khi top xep cay cau xong
 	void Sound_Complete_1()
 	{
-		GameObject Mission_Complete = GameObject.Find("sau_khi_xep_cay_cau_xong");
-		Mission_Complete.GetComponent<AudioSource>().Play();
+		GameObject sau_khi_xep_cay_cau_xong = GameObject.Find("sau_khi_xep_cay_cau_xong");
+		sau_khi_xep_cay_cau_xong.GetComponent<AudioSource>().Play();
 	}
 	//goi 2 object va di chuyen 2 object nay den vi tri nao do
 	void Mission_Complete()

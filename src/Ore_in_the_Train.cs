@@ -115,10 +115,10 @@ public  static int i_ore_3;
 		
 		yield return new WaitForSeconds(0.3f);
 
-		foreach(GameObject i in listCoal)
+		foreach(GameObject coal in listCoal)
 		{
 			 
-			 i.SetActive(true);
+			 coal.SetActive(true);
 			 
 		}StartCoroutine(Sau_Khi_Do_Than());
 		

@@ -169,9 +169,9 @@ public class Terminus : MonoBehaviour {
 	void Set_Product ()
 	{
 		// Activates every list entry whose name matches the cargo; with no match nothing is shown.
-		foreach (GameObject Terminus in listTerminus) {
-						if (Terminus.name == other.name) {
-								Terminus.SetActive (true);
+		foreach (GameObject cargo in listTerminus) {
+						if (cargo.name == other.name) {
+								cargo.SetActive (true);
 						}
 				}
 	}
