@@ -90,15 +90,20 @@ public static class Commands
 			Say("unknown command: " + string.Join(" ", words) + " (load, wait, click, drag, enter, stay, exit, show, platform)");
 	}
 
+	// The turn about z in degrees, as show prints it.
+	public static double RotationZ(Quaternion q)
+	{
+		double z = 2 * Math.Atan2(q.z, q.w) * 180 / Math.PI;
+		return z > 180 ? z - 360 : z;
+	}
+
 	// The object's active state, position, scale, rotation z, and where present the animation
 	// state, sound, sprite, collider and camera size.
 	public static string Show(GameObject go)
 	{
 		Transform t = go.transform;
-		Quaternion q = t.rotation;
-		double z = 2 * Math.Atan2(q.z, q.w) * 180 / Math.PI;
 		string text = string.Format(CultureInfo.InvariantCulture, "{0}: active {1}, position {2}, scale {3}, rotation z {4:0.#}",
-			go.name, go.activeInHierarchy ? "yes" : go.activeSelf ? "yes (parent inactive)" : "no", t.position, t.localScale, z > 180 ? z - 360 : z);
+			go.name, go.activeInHierarchy ? "yes" : go.activeSelf ? "yes (parent inactive)" : "no", t.position, t.localScale, RotationZ(t.rotation));
 		var animator = go.GetComponent<Animator>();
 		if (animator != null)
 			text += ", animation " + (animator.state ?? "none") + (animator.enabled ? "" : " (off)");

@@ -417,7 +417,8 @@ public static class Levels
 		new[] { "r1/track_2_0", "r2/track_2_1", "r4/track_2_2", "r5/track_2_4", "r6/track_2_5", "r7/track_2_1", "r8/track_2_0", "r10/track_2_3", "r11/track_2_2", "r12/track_2_0" },
 	};
 
-	static readonly int[] Ways = { 2, 1, 4, 3, 5 };
+	// The way number (CheckTrain.way1..5, MoveAI.WayPoint..WayPoint_5) of each route.
+	public static readonly int[] Ways = { 2, 1, 4, 3, 5 };
 
 	// CheckTrain's field for piece i of a route.
 	static string Field(int route, int i)

@@ -5,10 +5,10 @@ public class BridgeBarrierTests : Session
 {
 	static string Place(int n) { return "enter river/bridge_" + n + " i_bridge/bridge_" + n + "/collision"; }
 
-	string Build()
+	void Build()
 	{
 		Type("load Bridge", "wait 1.02");
-		return Type(Place(1), Place(2), Place(3), Place(4));
+		Type(Place(1), Place(2), Place(3), Place(4));
 	}
 
 	[Fact]

@@ -6,15 +6,15 @@ public class BuildTests : Session
 {
 	static readonly int[][] Closed = { new[] { 12, 13, 15, 16, 19 }, new[] { 7, 8, 9, 16, 19 }, new[] { 7, 3, 12, 15, 18 }, new[] { 9, 3, 13, 15, 19 } };
 
-	// The route (in Levels.Routes) that the map leaves open, and its way number.
-	static readonly int[] OpenRoute = { 0, 2, 3, 4 }, WayOf = { 2, 1, 4, 3, 5 };
+	// The route (in Levels.Routes) that the map leaves open.
+	static readonly int[] OpenRoute = { 0, 2, 3, 4 };
 
-	string Lay(string[] route)
+	void Lay(string[] route)
 	{
 		var lines = new List<string>();
 		foreach (string piece in route)
 			lines.Add("enter i_Track/" + piece.Split('/')[1] + " BuildRoad/" + piece.Split('/')[0]);
-		return Type(lines.ToArray());
+		Type(lines.ToArray());
 	}
 
 	[Fact]
@@ -63,7 +63,7 @@ public class BuildTests : Session
 		int route = OpenRoute[RDMap._rd];
 		Lay(Levels.Routes[route]);
 		Type("wait 2.05");
-		Assert.True(new[] { CheckTrain.way1, CheckTrain.way2, CheckTrain.way3, CheckTrain.way4, CheckTrain.way5 }[WayOf[route] - 1]);
+		Assert.True(new[] { CheckTrain.way1, CheckTrain.way2, CheckTrain.way3, CheckTrain.way4, CheckTrain.way5 }[Levels.Ways[route] - 1]);
 		Assert.False(On("i_Track/track_2_1"));
 		Assert.True(Get("Sounds/check_Sound").activeSelf);
 		Near(0.845f, Position("dark_light").y);

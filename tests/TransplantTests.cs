@@ -3,9 +3,9 @@ using Xunit;
 
 public class TransplantTests : Session
 {
-	string PickAll()
+	void PickAll()
 	{
-		return Type("load Transplant", "wait 2.6", "enter i_Train/train_3 Train_2", "enter i_Train/train_2 Train_3", "enter i_Train/train_5 Train_4");
+		Type("load Transplant", "wait 2.6", "enter i_Train/train_3 Train_2", "enter i_Train/train_2 Train_3", "enter i_Train/train_5 Train_4");
 	}
 
 	[Fact]
@@ -138,8 +138,7 @@ public class TransplantTests : Session
 
 	static float Rotation(string path)
 	{
-		Quaternion q = Get(path).transform.localRotation;
-		return (float)(2 * System.Math.Atan2(q.z, q.w) * 180 / System.Math.PI);
+		return (float)Commands.RotationZ(Get(path).transform.localRotation);
 	}
 
 	[Fact]
@@ -148,7 +147,7 @@ public class TransplantTests : Session
 		Type("load Main", "load Transplant");
 		GameObject music = Get("Music");
 		Assert.True(music);
-		string said = Type("enter TRAIN_1 obj_Collision");
+		Type("enter TRAIN_1 obj_Collision");
 		Near(1.5f, Scale("Green_Screen").x);
 		Assert.Contains("scene Product", Type("wait 0.02"));
 		Assert.False(music);
